@@ -1,0 +1,7 @@
+public partial class password_step1
+{
+    protected global::System.Web.UI.WebControls.TextBox TextBox1;
+    protected global::System.Web.UI.WebControls.TextBox TextBox2;
+    protected global::System.Web.UI.WebControls.Button Button1;
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}
