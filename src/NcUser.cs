@@ -162,7 +162,6 @@ public class NcUser
 
         SmtpClient smtcSmtp = new SmtpClient();
         smtcSmtp.DeliveryMethod = SmtpDeliveryMethod.Network;
-        smtcSmtp.Host = "smtp.163.com";
         smtcSmtp.Credentials = new System.Net.NetworkCredential("renvelia","SMTP_PASSWORD");
 
         smtcSmtp.Send(msgMail);
@@ -188,7 +187,6 @@ public class NcUser
 
             SmtpClient smtcSmtp = new SmtpClient();
             smtcSmtp.DeliveryMethod = SmtpDeliveryMethod.Network;
-            smtcSmtp.Host = "smtp.163.com";
             smtcSmtp.Credentials = new System.Net.NetworkCredential("renvelia", "SMTP_PASSWORD");
 
             smtcSmtp.Send(msgMail);

@@ -21,7 +21,7 @@ public partial class user_upload : System.Web.UI.Page
         }
         object a = Data.ExecuteScalar("select sum(FileSize) from FileUpload");
         double b = 0;
-        b = System.Convert.ToDouble(a);
+        b = Convert.IsDBNull(a) ? 0 : System.Convert.ToDouble(a);
         if (b > 10)
         {
             Response.Write("<script>alert('您是演示版用户，只能上传小于10M的文件，请与示例软件联系获取正式版！http://www.filespace.example');location.href='../login.aspx';</script>");
@@ -62,7 +62,7 @@ public partial class user_upload : System.Web.UI.Page
                     //文件上传，指定路径（“Overwrite”指定文件存在就覆盖）  
                     AttachFile.MoveTo(file, Brettle.Web.NeatUpload.MoveToOptions.Overwrite);
                     //数据的更新操作
-                    strUploadPath = UserDir + "/" + file.Substring(file.LastIndexOf("\\")+1);
+                    strUploadPath = UserDir + "/" + System.IO.Path.GetFileName(file);
                     dt = System.DateTime.Now;
                     strFileAbort = TextBox1.Text;
                 

@@ -38,7 +38,7 @@ public partial class user_ViewGroup : System.Web.UI.Page
         if (!this.Page.IsPostBack)
         {
             Session["Group"] = Request["Group"];
-            ShowData(Session["Group"].ToString());
+            ShowData(Convert.ToString(Session["Group"]));
 
             #region 增加分组
             DataView dv = drv("select * from FriendGroup");

@@ -1,0 +1,7 @@
+public partial class admin_user_list
+{
+    protected global::System.Web.UI.WebControls.GridView GridView1;
+    protected global::System.Web.UI.WebControls.CheckBox CheckBox2;
+    protected global::System.Web.UI.WebControls.TextBox TextBox1;
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}

@@ -1,0 +1,8 @@
+public partial class user_EditOffice
+{
+    protected global::System.Web.UI.WebControls.Label Label1;
+    protected global::System.Web.UI.WebControls.Label Label2;
+    protected global::System.Web.UI.WebControls.Label Label3;
+    protected global::System.Web.UI.WebControls.Label Label4;
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}

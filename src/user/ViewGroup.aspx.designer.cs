@@ -1,0 +1,7 @@
+public partial class user_ViewGroup
+{
+    protected global::System.Web.UI.WebControls.GridView GridView1;
+    protected global::System.Web.UI.WebControls.CheckBox CheckBox2;
+    protected global::System.Web.UI.WebControls.DropDownList DropDownList1;
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}

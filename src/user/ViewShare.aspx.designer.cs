@@ -1,0 +1,5 @@
+public partial class user_ViewShare
+{
+    protected global::System.Web.UI.WebControls.GridView GridView1;
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}
