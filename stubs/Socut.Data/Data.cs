@@ -9,7 +9,7 @@ namespace Socut
 {
     public static class Data
     {
-        internal static SqliteConnection Open()
+        private static SqliteConnection Open()
         {
             SqliteConnection conn = new SqliteConnection(ConfigurationManager.ConnectionStrings["ConnectionString"].ConnectionString);
             conn.Open();
@@ -57,32 +57,30 @@ namespace Socut
         }
     }
 
-    /// <summary>A forward-only reader over one query, read by column name.</summary>
+    /// <summary>A forward-only reader over one query, read by column name. It reads all rows at once,
+    /// so that its callers may write to the database while it is open, as they do.</summary>
     public class Reader
     {
-        private SqliteConnection conn;
-        private SqliteDataReader reader;
+        private DataTable table;
+        private int row = -1;
 
         public Reader(string sql)
         {
-            conn = Data.Open();
-            reader = new SqliteCommand(sql, conn).ExecuteReader();
+            table = Data.ExecuteDataSet(sql).Tables[0];
         }
 
         public object this[string name]
         {
-            get { return reader[name]; }
+            get { return table.Rows[row][name]; }
         }
 
         public bool Read()
         {
-            return reader.Read();
+            return ++row < table.Rows.Count;
         }
 
         public void Close()
         {
-            reader.Close();
-            conn.Close();
         }
     }
 }
