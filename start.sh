@@ -20,6 +20,7 @@ events {}
 http {
   include /etc/nginx/mime.types;
   access_log off;
+  charset utf-8;
   client_max_body_size 10m;
   client_body_temp_path $RUN/body;
   fastcgi_temp_path $RUN/fastcgi;
