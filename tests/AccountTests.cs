@@ -53,6 +53,5 @@ public class AccountTests : SiteTest
         Assert.Contains("parent.location.reload()", b.Page);
         b.Get("/login.aspx");
         Assert.Equal("/login.aspx", b.Url);
-        b.Get("/test.aspx");
     }
 }

@@ -22,7 +22,7 @@ public class SiteFixture : IDisposable
     {
         string root = AppContext.BaseDirectory;
         while (!File.Exists(Path.Combine(root, "start.sh"))) root = Path.GetDirectoryName(root);
-        Copy(Path.Combine(root, "src"), Site, true);
+        Copy(Path.Combine(root, "src"), Site);
         int smtp = FreePort();
         string config = Path.Combine(Site, "web.config");
         File.WriteAllText(config, File.ReadAllText(config).Replace("port=\"2525\"", "port=\"" + smtp + "\""));
@@ -38,6 +38,7 @@ public class SiteFixture : IDisposable
             try { new Browser(this).Get("/login.aspx"); return; }
             catch (HttpRequestException) { Thread.Sleep(1000); }
         }
+        server.Kill(true);
         throw new Exception("the site did not start");
     }
 
@@ -50,7 +51,7 @@ public class SiteFixture : IDisposable
         return port;
     }
 
-    private static void Copy(string from, string to, bool top)
+    private static void Copy(string from, string to)
     {
         Directory.CreateDirectory(to);
         foreach (string file in Directory.GetFiles(from).Where(f => !f.EndsWith(".db")))
@@ -59,7 +60,7 @@ public class SiteFixture : IDisposable
         {
             string name = Path.GetFileName(dir);
             if (name != "obj" && Path.GetFileName(from) != "user")
-                Copy(dir, Path.Combine(to, name), false);
+                Copy(dir, Path.Combine(to, name));
         }
     }
 
