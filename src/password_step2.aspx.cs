@@ -11,7 +11,10 @@ public partial class password_step2 : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-
+        if (Session["user_id"] == null)
+        {
+            Response.Redirect("login.aspx");
+        }
     }
     protected void Button1_Click(object sender, EventArgs e)
     {

@@ -13,6 +13,10 @@ public partial class profile : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["user_id"] == null)
+        {
+            Response.Redirect("login.aspx");
+        }
         string user_id = Session["user_id"].ToString();
         DataSet ds = Data.ExecuteDataSet("select * from users where user_id='"+NcUser.SqlText(user_id)+"'","myds");
         if (!Page.IsPostBack)

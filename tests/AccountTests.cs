@@ -33,6 +33,9 @@ public class AccountTests : SiteTest
     [Fact]
     public void ProfileIsSavedAndShownByThePanel()
     {
+        var stranger = new Browser(Site);
+        stranger.Get("/profile.aspx");
+        Assert.Equal("/login.aspx", stranger.Url);
         Register("alice");
         var b = SignIn("alice");
         b.Post("/profile.aspx", "Button1", new Dictionary<string, string> { ["TextBox2"] = "新名字", ["TextBox5"] = "n@example.com", ["TextBox6"] = "654321", ["TextBox7"] = "新签名" });

@@ -29,14 +29,15 @@ public class FileTests : SiteTest
         Register("alice");
         var b = SignIn("alice");
         Assert.Contains("文件上传成功！", Upload(b, "report.txt", new byte[300000], "季度报告"));
-        string url = Site.Sql("select FileUrl from FileUpload");
+        Assert.Contains("文件上传成功！", Upload(b, "note.txt", new byte[10]));
+        string url = Site.Sql("select FileUrl from FileUpload where FileName='report.txt'");
         Assert.Matches("^alice/[0-9]+\\.txt$", url);
         Assert.True(File.Exists(Path.Combine(Site.Site, "user", url)));
         string home = b.Get("/user/user.aspx");
         Assert.Contains("<td>report.txt</td><td>0.3</td><td>季度报告</td><td>未共享</td>", home);
-        Assert.Contains("<span id=\"Label1\">1</span>", home);
+        Assert.Contains("<span id=\"Label1\">2</span>", home);
         Assert.Contains("<span id=\"Label3\">4999.7</span>", home);
-        string info = b.Get("/user/" + Regex.Match(home, "href=(FileInfo.aspx[^ ]*)").Groups[1].Value);
+        string info = b.Get("/user/" + Regex.Match(home, "report.txt</td>.*?href=(FileInfo.aspx[^ ]*)", RegexOptions.Singleline).Groups[1].Value);
         Assert.Equal(300000, b.Get("/user/" + Regex.Match(info, "id=\"HyperLink1\" href=\"([^\"]*)\"").Groups[1].Value).Length);
     }
 
@@ -46,6 +47,7 @@ public class FileTests : SiteTest
         Register("alice");
         var b = SignIn("alice");
         Assert.Contains("禁止上传类型", Upload(b, "page.aspx", new byte[10]));
+        Assert.Contains("禁止上传类型", Upload(b, "handler.ashx", new byte[10]));
         Assert.Contains("请选择您要上传的文件", b.Post("/user/upload.aspx", "Button1"));
         Assert.Equal("0", Site.Sql("select count(*) from FileUpload"));
     }
@@ -76,11 +78,13 @@ public class FileTests : SiteTest
     [Fact]
     public void FileKeyFindsTheFileAndAWrongKeyIsAnswered()
     {
-        var b = WithFiles("a.txt");
-        string isn = Isn("a.txt");
-        Assert.Contains("/user/FileDown.aspx?key=" + isn, b.Get("/user/FileInfo.aspx?file_key='" + isn + "'"));
+        var b = WithFiles("<i>a</i>.txt");
+        string isn = Isn("<i>a</i>.txt");
+        string info = b.Get("/user/FileInfo.aspx?file_key='" + isn + "'");
+        Assert.Contains("/user/FileDown.aspx?key=" + isn, info);
+        Assert.Contains("文件名：&lt;i&gt;a&lt;/i&gt;.txt", info);
         var stranger = new Browser(Site);
-        Assert.Contains("文件名：a.txt", stranger.Get("/user/FileDown.aspx?key=" + isn));
+        Assert.Contains("文件名：&lt;i&gt;a&lt;/i&gt;.txt", stranger.Get("/user/FileDown.aspx?key=" + isn));
         Assert.Contains("您所输入的文件提取码有误", stranger.Get("/user/FileDown.aspx?key=nokey"));
     }
 

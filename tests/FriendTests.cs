@@ -67,10 +67,11 @@ public class FriendTests : SiteTest
         b.Post("/user/MyFriend.aspx", null, new Dictionary<string, string> { ["__EVENTTARGET"] = "LinkButton2" });
         b.Submit("Button4", new Dictionary<string, string> { ["TextBox2"] = "默认分组", ["TextBox4"] = "朋友" });
         Assert.Equal("bob:朋友", Friends());
+        Site.Sql("insert into MyFriend (FriendID, FriendGroup, UserID) values ('alice', '朋友', 'bob')");
         b.Post("/user/MyFriend.aspx", null, new Dictionary<string, string> { ["__EVENTTARGET"] = "LinkButton3" });
         b.Submit("Button5", new Dictionary<string, string> { ["TextBox3"] = "朋友" });
         Assert.Equal("同学", Site.Sql("select FriendGroup from FriendGroup"));
-        Assert.Equal("", Friends());
+        Assert.Equal("alice:朋友", Friends());
     }
 
     [Fact]
@@ -92,6 +93,7 @@ public class FriendTests : SiteTest
         string link = Regex.Match(b.Page, "href=(ViewGroup.aspx\\?UserName=[^ ]*)").Groups[1].Value;
         Assert.Contains("用户已被删除", b.Get("/user/" + link));
         Assert.Equal("", Friends());
+        b.Get("/user/ViewGroup.aspx");
     }
 
     [Fact]

@@ -82,6 +82,6 @@ public partial class user_AddFriend : System.Web.UI.Page
     }
     protected void Button2_Click(object sender, EventArgs e)
     {
-        Response.Redirect("FindFriend.aspx?UserName='"+TextBox1.Text+"'");
+        Response.Redirect("FindFriend.aspx?UserName='"+Server.UrlEncode(TextBox1.Text)+"'");
     }
 }

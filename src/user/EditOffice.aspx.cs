@@ -14,9 +14,9 @@ public partial class user_EditOffice : System.Web.UI.Page
     {
         if (!this.Page.IsPostBack)
         {
-            Session["path"] = Request["path"];
+            Session["path"] = Request["path"] ?? "";
             FileUrl = "http://" + Request.ServerVariables["server_name"].ToString() + Request.ApplicationPath + "/user/" + Session["path"].ToString();
-            Session["type"] = Request["type"];
+            Session["type"] = Request["type"] ?? "";
             if (Session["type"].ToString().Equals("doc") == true)
             {
                 Label1.Text = "Word";

@@ -25,13 +25,18 @@ public partial class user_FileInfo : System.Web.UI.Page
 
         string ISN = Request["file_key"];
         DataSet ds = Socut.Data.ExecuteDataSet("select * from FileUpload where FileISN=" + SqlText(ISN), "myds");
+        if (ds.Tables["myds"].Rows.Count == 0)
+        {
+            Response.Write("<script>alert('对不起，您所输入的文件提取码有误，请查证后重新输入！');location.href='FileKey.aspx';</script>");
+            return;
+        }
         if (!this.Page.IsPostBack)
         {
             #region 上面的文件信息
-            Label1.Text = "文件名：" + ds.Tables["myds"].Rows[0][1].ToString();
-            Label7.Text = "【文件说明：" + ds.Tables["myds"].Rows[0][5].ToString() + "】";
+            Label1.Text = "文件名：" + Server.HtmlEncode(ds.Tables["myds"].Rows[0][1].ToString());
+            Label7.Text = "【文件说明：" + Server.HtmlEncode(ds.Tables["myds"].Rows[0][5].ToString()) + "】";
             Label2.Text = ds.Tables["myds"].Rows[0][0].ToString();
-            Label3.Text = ds.Tables["myds"].Rows[0][2].ToString();
+            Label3.Text = Server.HtmlEncode(ds.Tables["myds"].Rows[0][2].ToString());
             Label4.Text = ds.Tables["myds"].Rows[0][3].ToString();
             Label5.Text = ds.Tables["myds"].Rows[0][8].ToString();
             Label6.Text = ds.Tables["myds"].Rows[0][7].ToString();

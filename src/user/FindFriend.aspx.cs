@@ -25,7 +25,7 @@ public partial class user_FindFriend : System.Web.UI.Page
         if (!this.Page.IsPostBack)
         {
             Session["UserName"] = Request["UserName"];
-            ShowData(Session["UserName"].ToString());
+            ShowData(Convert.ToString(Session["UserName"]));
         }
     }
 
@@ -63,12 +63,12 @@ public partial class user_FindFriend : System.Web.UI.Page
             }
         }
         Response.Write("<script>alert('添加完毕！');location.href='AddFriend.aspx';</script>");
-        ShowData(Session["UserName"].ToString());
+        ShowData(Convert.ToString(Session["UserName"]));
     }
     protected void GridView1_PageIndexChanging(object sender, GridViewPageEventArgs e)
     {
         GridView1.PageIndex = e.NewPageIndex;
-        ShowData(Session["UserName"].ToString());
+        ShowData(Convert.ToString(Session["UserName"]));
     }
     protected void CheckBox2_CheckedChanged(object sender, EventArgs e)
     {

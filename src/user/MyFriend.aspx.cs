@@ -170,7 +170,7 @@ public partial class user_MyFriend : System.Web.UI.Page
     protected void DelGroup_Click(object sender, EventArgs e)
     {
         Data.ExecuteNonQuery("delete from FriendGroup where FriendGroup='"+TextBox3.Text.Replace("'", "''")+"'");
-        Data.ExecuteNonQuery("delete from MyFriend where FriendGroup='"+TextBox3.Text.Replace("'", "''")+"'");
+        Data.ExecuteNonQuery("delete from MyFriend where FriendGroup='"+TextBox3.Text.Replace("'", "''")+"' and UserID='" + Session["user_id"].ToString().Replace("'", "''") + "'");
         Response.Write("<script>alert('删除成功！');location.href='MyFriend.aspx';</script>");     
     }
     protected void LinkButton2_Click(object sender, EventArgs e)

@@ -35,6 +35,10 @@ public partial class user_ViewGroup : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["user_id"] == null)
+        {
+            Response.Redirect("../login.aspx");
+        }
         if (!this.Page.IsPostBack)
         {
             Session["Group"] = Request["Group"];

@@ -34,7 +34,7 @@ public partial class user_upload : System.Web.UI.Page
         string UserDir = Session["user_id"].ToString();  
         byte[] rnd = new byte[4];
         new System.Security.Cryptography.RNGCryptoServiceProvider().GetBytes(rnd);
-        strFileISN = DateTime.Now.ToString("yyyyMMddhhmmss") + (BitConverter.ToUInt32(rnd, 0) % 999);
+        strFileISN = DateTime.Now.ToString("yyyyMMddHHmmss") + (BitConverter.ToUInt32(rnd, 0) % 999);
         if (this.AttachFile.HasFile)
         {
             strFileName = AttachFile.FileName;
@@ -42,7 +42,8 @@ public partial class user_upload : System.Web.UI.Page
             strFileName = strFileName.Substring(strFileName.LastIndexOf("\\") + 1);    
             iFileSize = (float)Math.Round(AttachFile.ContentLength / 1024000f, 1);
             string strCheckType = strFileType.ToLower();
-            if (strCheckType == "aspx" || strCheckType == "html" || strCheckType == "htm" || strCheckType == "asp" || strCheckType == "js" || strCheckType == "jsp" || strCheckType == "php" || strCheckType == "cgi" || strCheckType == "asa" || strCheckType == "hta")
+            if (strCheckType == "aspx" || strCheckType == "html" || strCheckType == "htm" || strCheckType == "asp" || strCheckType == "js" || strCheckType == "jsp" || strCheckType == "php" || strCheckType == "cgi" || strCheckType == "asa" || strCheckType == "hta"
+                || strCheckType == "ashx" || strCheckType == "asmx" || strCheckType == "ascx" || strCheckType == "axd" || strCheckType == "svc" || strCheckType == "cshtml" || strCheckType == "vbhtml" || strCheckType == "shtml" || strCheckType == "shtm" || strCheckType == "stm")
             {
                 Label1.Text = "对不起，您所上传的文件类型属于禁止上传类型！";
             }
@@ -58,9 +59,9 @@ public partial class user_upload : System.Web.UI.Page
                     string strDir = System.Web.HttpContext.Current.Request.MapPath(UserDir);
                     //文件命名方式自己定，不要使用原文件名（避免重复：文件名一样就覆盖）
                     //System.IO.Path.Combine将多个字符串构造一个路径字符串
-                    string file = System.IO.Path.Combine(strDir,System.DateTime.Now.ToString("yyyyMMddhhmmss") + "." + strFileType);
-                    //文件上传，指定路径（“Overwrite”指定文件存在就覆盖）  
-                    AttachFile.MoveTo(file, Brettle.Web.NeatUpload.MoveToOptions.Overwrite);
+                    string file = System.IO.Path.Combine(strDir, strFileISN + "." + strFileType);
+                    //文件上传，指定路径（“None”指定文件存在就报错，不覆盖）  
+                    AttachFile.MoveTo(file, Brettle.Web.NeatUpload.MoveToOptions.None);
                     //数据的更新操作
                     strUploadPath = UserDir + "/" + System.IO.Path.GetFileName(file);
                     dt = System.DateTime.Now;
