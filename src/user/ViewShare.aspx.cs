@@ -11,9 +11,9 @@ using Socut;
 
 public partial class user_ViewShare : System.Web.UI.Page
 {
-    public string Down(string name)
+    public string Down(string ISN)
     {
-        string str = "<a href=FileInfo.aspx?file_key='" + name + "' target='_self'>点击下载</a>";
+        string str = "<a href=FileInfo.aspx?file_key='" + ISN + "' target='_self'>点击下载</a>";
         return str;
     }
     public string Abort(string File)

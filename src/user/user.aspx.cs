@@ -59,9 +59,9 @@ public partial class user_user : System.Web.UI.Page
         GridView1.DataKeyNames = new string[] { "FileISN" };
         GridView1.DataBind();
     }
-    public string Down(string name)
+    public string Down(string ISN)
     {
-        string str = "<a href=FileInfo.aspx?file_key='" + name + "' target='_self'>点击下载</a>";
+        string str = "<a href=FileInfo.aspx?file_key='" + ISN + "' target='_self'>点击下载</a>";
         return str;
 
     }
