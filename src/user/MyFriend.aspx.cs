@@ -15,9 +15,9 @@ public partial class user_MyFriend : System.Web.UI.Page
         return ss;
     
     }
-    public string Del(string UserName)
+    public string Del(string id)
     {
-        string ss = "<a href=MyFriend.aspx?UserName='" + UserName + "' target='_self'>删除</a>";
+        string ss = "<a href=MyFriend.aspx?UserName='" + id + "' target='_self'>删除</a>";
         return ss;
     }
     
@@ -38,10 +38,10 @@ public partial class user_MyFriend : System.Web.UI.Page
         
         if (Request["UserName"] != null)
         {
-           string UserName;
-           UserName = Request["UserName"].Trim('\'');
+           string id;
+           id = Request["UserName"].Trim('\'');
            string owner = Session["user_id"].ToString();
-           Data.ExecuteNonQuery("delete from MyFriend where id='" + UserName.Replace("'", "''") + "' and UserID='" + owner.Replace("'", "''") + "'");
+           Data.ExecuteNonQuery("delete from MyFriend where id='" + id.Replace("'", "''") + "' and UserID='" + owner.Replace("'", "''") + "'");
            Response.Write("<script>alert('用户已被删除！');location.href='MyFriend.aspx';</script>");
         
         }

@@ -16,9 +16,9 @@ public partial class user_ViewGroup : System.Web.UI.Page
         string str = "<a href='ViewShare.aspx?id=" + view + "' target='_self'>查看共享</a>";
         return str;
     }
-    public string Del(string UserName)
+    public string Del(string id)
     {
-        string str = "<a href=ViewGroup.aspx?UserName='" + UserName + "' target='_self'>删除</a>";
+        string str = "<a href=ViewGroup.aspx?UserName='" + id + "' target='_self'>删除</a>";
         return str;
     }
 
@@ -56,8 +56,8 @@ public partial class user_ViewGroup : System.Web.UI.Page
 
         if (Request["UserName"] != null)
         {
-            string UserName = Request["UserName"];
-            Socut.Data.ExecuteNonQuery("delete from MyFriend where id=" + SqlText(UserName) + " and UserID=" + SqlText(Session["user_id"]));
+            string id = Request["UserName"];
+            Socut.Data.ExecuteNonQuery("delete from MyFriend where id=" + SqlText(id) + " and UserID=" + SqlText(Session["user_id"]));
             Response.Write("<script>alert('用户已被删除！');location.href='MyFriend.aspx';</script>");
         }
     }
