@@ -25,7 +25,6 @@ public partial class user_AddFriend : System.Web.UI.Page
     }
     private void ShowData()
     {
-        string UserName = Session["user_id"].ToString();
         DataSet ds = Data.ExecuteDataSet("select * from users"); 
         GridView1.DataSource = ds;
         GridView1.DataKeyNames = new string[] { "user_id" };
@@ -62,16 +61,16 @@ public partial class user_AddFriend : System.Web.UI.Page
             cbox = (CheckBox)GridView1.Rows[i].FindControl("CheckBox1");
             if (cbox.Checked == true)
             {
-                string a = Session["user_id"].ToString();
-                string b = (string)GridView1.DataKeys[i].Value;            
-                Reader reader=new Reader("select * from MyFriend where UserID='"+a.Replace("'", "''")+"' and FriendID='"+(b ?? "").Replace("'", "''")+"'");
+                string user_id = Session["user_id"].ToString();
+                string AddID = (string)GridView1.DataKeys[i].Value;            
+                Reader reader=new Reader("select * from MyFriend where UserID='"+user_id.Replace("'", "''")+"' and FriendID='"+(AddID ?? "").Replace("'", "''")+"'");
                 if (reader.Read())
                 {
-                    Response.Write("<script>alert('对不起，"+b+"该用户您已经是您的好友！');</script>");                
+                    Response.Write("<script>alert('对不起，"+AddID+"该用户您已经是您的好友！');</script>");                
                 }
                 else
                 {
-                    string strSQL = "insert into MyFriend (FriendID,FriendGroup,UserID) values ('" + (b ?? "").Replace("'", "''") + "','默认分组','" + a.Replace("'", "''") + "')";
+                    string strSQL = "insert into MyFriend (FriendID,FriendGroup,UserID) values ('" + (AddID ?? "").Replace("'", "''") + "','默认分组','" + user_id.Replace("'", "''") + "')";
                     Data.ExecuteNonQuery(strSQL);
                 }
                 reader.Close();
